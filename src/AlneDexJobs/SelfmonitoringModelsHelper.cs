@@ -1,0 +1,60 @@
+using System.ServiceModel;
+
+using Fenlalio.CommonLibrary.Common;
+using Fenlalio.CommonLibrary.SOA;
+using Fenlalio.CommonLibrary.MvcLib.TreeModel;
+using Fenlalio.CommonLibrary.MvcBase.Configuration.Models;
+using Fenlalio.CommonLibrary.Services.Contracts.Selfmonitoring;
+using Fenlalio.CommonLibrary.MvcBase.Selfmonitoring.Models;
+
+namespace ManagementConsoleLibrary.AlneDexJobs
+{
+    public static class SelfMonitoringModelsHelper
+    {
+        /// <summary>
+        /// The relative path is appended to the node's base URL with no separator, so that base URL
+        /// must end with a slash.
+        /// </summary>
+        private static string selfmonitoringService = "Selfmonitoring/SelfmonitoringService.svc";
+
+        public static NodeBase<JobReportModelValueNode> JobReportSearch(NodeConfigurationModel targetNode, JobReportSearchQueryQueryParametersDataContract queryParameters)
+        {
+            string _endpointAddress;
+            EndpointAddress _endpoint;
+
+            JobReportSearchQueryRequestMessage _queryRequestMessage;
+            JobReportSearchQueryResponseMessage _queryResponseMessage;
+
+            _endpointAddress = targetNode.CommonServiceBaseURL + selfmonitoringService;
+            _endpoint = new EndpointAddress(_endpointAddress);
+
+            // Disposing the client closes the channel; if the channel has faulted, Dispose itself
+            // can throw and hide the original service error.
+            using (var _client = new SelfmonitoringServiceClient(_endpoint))
+            {
+                // Every call identifies itself with the console's own application, company and
+                // user codes, not those of the signed-in user.
+                _queryRequestMessage = new JobReportSearchQueryRequestMessage(
+                    new RequestMessageInfo
+                    {
+                        ApplicationName = CommonSettings.ApplicationName,
+                        CompanyCode = CommonSettings.SystemCompanyCode,
+                        UserCode = CommonSettings.SystemUserCode
+                    }
+                );
+
+
+
+                _queryRequestMessage.QueryParameters = queryParameters;
+
+                _queryResponseMessage = _client.JobReportSearchQuery(_queryRequestMessage);
+
+                // The null first argument only selects the Transform overload that returns a
+                // display tree rather than a flat list.
+                return SelfmonitoringModelsAdapter.Transform((NodeBase<JobReportModelValueNode>) null, _queryResponseMessage.QueryResult);
+            }
+        }
+
+
+    }
+}
