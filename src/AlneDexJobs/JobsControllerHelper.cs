@@ -1,14 +1,9 @@
 using Fenlalio.CommonLibrary.Common;
 using Fenlalio.CommonLibrary.Entities.Selfmonitoring;
 using Fenlalio.CommonLibrary.MvcBase.Configuration.Models;
-using Fenlalio.CommonLibrary.MvcBase.Configuration.Models.Generated;
 using Fenlalio.CommonLibrary.MvcLib.TreeModel;
 using Fenlalio.CommonLibrary.SOA;
-using AlneDex.ManagementConsole.Services.Contracts.Configuration;
-using AlneDex.ManagementConsole.Services.Contracts.Reporting;
-using AlneDex.ManagementConsole.Services.Contracts.Reporting.Generated;
 using Fenlalio.CommonLibrary.Services.Contracts.Selfmonitoring;
-using Fenlalio.CommonLibrary.Services.Contracts.Selfmonitoring.Generated;
 using Fenlalio.CommonLibrary.Services.Implementation.Selfmonitoring;
 using System.ServiceModel;
 

@@ -12,14 +12,14 @@ namespace ManagementConsoleLibrary.JobController
     public static class JobController
     {
         /// <summary>
-        /// Appended to BaseServiceURL, not CommonServiceBaseURL as JobsControllerHelper does, so
-        /// the two classes may reach different addresses on the same node.
+        /// Appended to CommonServiceBaseURL, as JobsControllerHelper does, so both classes reach
+        /// the same self-monitoring service on a node.
         /// </summary>
         private static string controlService = @"Selfmonitoring/SelfmonitoringService.svc";
 
         public static bool PerformAction(string jobName, string hostName, NodeConfigurationModel node, JobActionDataContract jobAction)
         {
-            using (SelfmonitoringServiceClient client = new SelfmonitoringServiceClient(new EndpointAddress(node.BaseServiceURL + controlService)))
+            using (SelfmonitoringServiceClient client = new SelfmonitoringServiceClient(new EndpointAddress(node.CommonServiceBaseURL + controlService)))
             {
                 // Uses UserContext.CurrentUserContext, so the command runs as the current user
                 // rather than the system identity.
