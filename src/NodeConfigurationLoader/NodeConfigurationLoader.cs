@@ -12,10 +12,9 @@ namespace ManagementConsoleLibrary.NodeConfigurationLoader
     {
 
         /// <summary>
-        /// Despite its name, this points at the configuration service. It is appended to the base
-        /// URL without a separator.
+        /// Path of the configuration service, appended to the base URL without a separator.
         /// </summary>
-        private static string reportService = "Configuration/ConfigurationService.svc";
+        private static string configurationService = "Configuration/ConfigurationService.svc";
 
         /// <summary>
         /// Sends every entry in one create request to the destination node. Nothing is returned, so
@@ -31,7 +30,7 @@ namespace ManagementConsoleLibrary.NodeConfigurationLoader
 
             CUDNodeConfigurationRequestMessage _cudMessage;
 
-            _endpointAddress = destinationsCommonServicesBaseUrl + reportService;
+            _endpointAddress = destinationsCommonServicesBaseUrl + configurationService;
             _endpoint = new EndpointAddress(_endpointAddress);
 
             using (var _client = new ConfigurationServiceClient(_endpoint))
