@@ -19,18 +19,12 @@ namespace ManagementConsoleLibrary.AlneDexJobs
 
         public static NodeBase<JobReportModelValueNode> JobReportSearch(NodeConfigurationModel targetNode, JobReportSearchQueryQueryParametersDataContract queryParameters)
         {
-            string _endpointAddress;
-            EndpointAddress _endpoint;
-
             JobReportSearchQueryRequestMessage _queryRequestMessage;
             JobReportSearchQueryResponseMessage _queryResponseMessage;
 
-            _endpointAddress = targetNode.CommonServiceBaseURL + selfmonitoringService;
-            _endpoint = new EndpointAddress(_endpointAddress);
-
             // Disposing the client closes the channel; if the channel has faulted, Dispose itself
             // can throw and hide the original service error.
-            using (var _client = new SelfmonitoringServiceClient(_endpoint))
+            using (var _client = new SelfmonitoringServiceClient(new EndpointAddress(targetNode.CommonServiceBaseURL + selfmonitoringService)))
             {
                 // Every call identifies itself with the console's own application, company and
                 // user codes, not those of the signed-in user.

@@ -30,16 +30,10 @@ namespace ManagementConsoleLibrary.AlneDexJobs
             NodeConfiguration targetNode,
             JobReportSearchQueryQueryParametersDataContract queryParameters )
         {
-            string _endpointAddress;
-            EndpointAddress _endpoint;
-
             JobReportSearchQueryRequestMessage _queryRequestMessage;
             JobReportSearchQueryResponseMessage _queryResponseMessage;
 
-            _endpointAddress = targetNode.CommonServiceBaseURL + selfmonitoringService;
-            _endpoint = new EndpointAddress(_endpointAddress);
-
-            using (var _client = new SelfmonitoringServiceClient(_endpoint))
+            using (var _client = new SelfmonitoringServiceClient(new EndpointAddress(targetNode.CommonServiceBaseURL + selfmonitoringService)))
             {
                 // The request carries the console's system identity from CommonSettings, not the
                 // caller's.
@@ -73,16 +67,10 @@ namespace ManagementConsoleLibrary.AlneDexJobs
             NodeConfiguration targetNode,
             JobReportSearch4MVCMANQueryParametersDataContract queryParameters)
         {
-            string _endpointAddress;
-            EndpointAddress _endpoint;
-
             JobReportSearch4MVCMANRequestMessage _queryRequestMessage;
             JobReportSearch4MVCMANResponseMessage _queryResponseMessage;
 
-            _endpointAddress = targetNode.CommonServiceBaseURL + selfmonitoringService;
-            _endpoint = new EndpointAddress(_endpointAddress);
-
-            using (var _client = new SelfmonitoringServiceClient(_endpoint))
+            using (var _client = new SelfmonitoringServiceClient(new EndpointAddress(targetNode.CommonServiceBaseURL + selfmonitoringService)))
             {
                 _queryRequestMessage = new JobReportSearch4MVCMANRequestMessage(
                     new RequestMessageInfo

@@ -25,15 +25,9 @@ namespace ManagementConsoleLibrary.NodeConfigurationLoader
         {
 
 
-            string _endpointAddress;
-            EndpointAddress _endpoint;
-
             CUDNodeConfigurationRequestMessage _cudMessage;
 
-            _endpointAddress = destinationsCommonServicesBaseUrl + configurationService;
-            _endpoint = new EndpointAddress(_endpointAddress);
-
-            using (var _client = new ConfigurationServiceClient(_endpoint))
+            using (var _client = new ConfigurationServiceClient(new EndpointAddress(destinationsCommonServicesBaseUrl + configurationService)))
             {
                 _cudMessage = new CUDNodeConfigurationRequestMessage(
                     new RequestMessageInfo
