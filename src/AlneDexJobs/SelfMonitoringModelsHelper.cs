@@ -43,9 +43,9 @@ namespace ManagementConsoleLibrary.AlneDexJobs
 
                 _queryResponseMessage = _client.JobReportSearchQuery(_queryRequestMessage);
 
-                // The null first argument only selects the Transform overload that returns a
-                // display tree rather than a flat list.
-                return SelfmonitoringModelsAdapter.Transform((NodeBase<JobReportModelValueNode>) null, _queryResponseMessage.QueryResult);
+                // Passing null as the first argument builds the display tree as a root node with no
+                // parent.
+                return SelfmonitoringModelsAdapter.Transform(null, _queryResponseMessage.QueryResult);
             }
         }
 
